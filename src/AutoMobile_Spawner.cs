@@ -32,18 +32,18 @@ public class AutoMobile_Spawner : MonoBehaviour
         if ((Time.time - startTime) > 50) {
             if (Time.time - nowTime > spawnTime2) {
                 AutoMobile_Sound.instance.PlaySound();
-                GameObject meteor = Instantiate(AUTOMOBILE, new Vector3(0, 25, 0), Quaternion.identity);
+                GameObject automobile = Instantiate(AUTOMOBILE, new Vector3(0, 25, 0), Quaternion.identity);
                 // The spawn position passed to Instantiate is overwritten on the first Update by
                 // SetPosition, which starts at y 17 with speed 0.05 to 0.1 per frame.
-                meteor.GetComponent<AutoMobile_Fall>().SetPosition(Random.Range(-7f, 7f), 17f, Random.Range(0.05f, 0.1f));
+                automobile.GetComponent<AutoMobile_Fall>().SetPosition(Random.Range(-7f, 7f), 17f, Random.Range(0.05f, 0.1f));
                 nowTime = Time.time;
             }
         }
         else if ((Time.time - startTime) > 30) {
             if (Time.time - nowTime > spawnTime) {
                 AutoMobile_Sound.instance.PlaySound();
-                GameObject meteor = Instantiate(AUTOMOBILE, new Vector3(0, 25, 0), Quaternion.identity);
-                meteor.GetComponent<AutoMobile_Fall>().SetPosition(Random.Range(-7f, 7f), 17f, Random.Range(0.05f, 0.1f));
+                GameObject automobile = Instantiate(AUTOMOBILE, new Vector3(0, 25, 0), Quaternion.identity);
+                automobile.GetComponent<AutoMobile_Fall>().SetPosition(Random.Range(-7f, 7f), 17f, Random.Range(0.05f, 0.1f));
                 nowTime = Time.time;
             }
         }
